@@ -1,7 +1,8 @@
 #:project src
+using System.Reflection;
 using Menu.Remix.MixedUI;
 using tastynomnomworld;
-typeof(Plugin).GetMethod("Awake", (System.Reflection.BindingFlags)36)!.Invoke(new Plugin(), null);
+typeof(Plugin).GetMethod("Awake", BindingFlags.NonPublic | BindingFlags.Instance)!.Invoke(new Plugin(), null);
 new RainWorld().OnModsInit();
 var menu = MachineConnector.registeredOIs[PluginInfo.PLUGIN_GUID];
 menu.Initialize();
